@@ -5,16 +5,6 @@ using System.Windows.Forms;
 
 namespace LANBENO.Common
 {
-   /// <summary>
-   /// Ask shows a Yes/No box when the file already exists; Yes truncates, No appends.
-   /// </summary>
-   public enum LogfileOverwriteMode
-    {
-        Truncate,
-        Append,
-        Ask
-    }
-
     public class LogWriter :IDisposable
     {
         private string mlogFileName = "log.log";
@@ -82,6 +72,12 @@ namespace LANBENO.Common
                                 case LogfileOverwriteMode.Ask:
                                     bool answ = MessageBox.Show(String.Format("The file {0} already exists. Do yo want to clear its contents before writing ?",mlogFileName), "File exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes ;
                                     mlogWriter = new StreamWriter( new FileStream(mlogFileName, answ? FileMode.Truncate : FileMode.Append, FileAccess.Write, FileShare.ReadWrite)); 
+                                    break;
+
+                                case LogfileOverwriteMode.Rename:
+                                    string ext = Path.GetExtension(mlogFileName);
+                                    File.Move(mlogFileName, mlogFileName.Substring(0, mlogFileName.Length - ext.Length) + DateTime.Now.ToString("_yyyyMMdd_HHmmss_fff") + ext);
+                                    mlogWriter = new StreamWriter(new FileStream(mlogFileName, FileMode.CreateNew, FileAccess.Write, FileShare.ReadWrite));
                                     break;
                             }
                         }

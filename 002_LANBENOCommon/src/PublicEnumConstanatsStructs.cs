@@ -4,6 +4,9 @@ using LANBENO.Common;
 
 namespace LANBENO.Common
 {
+    /// <summary>
+    /// Ask shows a Yes/No box when the file already exists; Yes truncates, No appends.
+    /// </summary>
     public enum LogfileOverwriteMode
     {
         /// <summary>
@@ -11,11 +14,20 @@ namespace LANBENO.Common
         /// </summary>
         Truncate,
         Append,
-        Ask
+        Ask,
+        /// <summary>
+        /// An existing file is renamed with the time of the renaming before its extension, and a
+        /// new file is created under the given name.
+        /// </summary>
+        Rename
     }
 
     /// <summary>
     /// Uses the usual sender-plus-arguments event signature.
     /// </summary>
     public delegate void ScriptProgressEventHandler(object sender, ScriptProgressEventArgs Args);
+
+    public class ScriptProgressEventArgs : System.EventArgs
+    {
+    }
 }

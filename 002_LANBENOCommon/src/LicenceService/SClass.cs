@@ -8,7 +8,7 @@ using System.IO;
 using System.Xml;
 using System.Diagnostics;
 using System.Reflection;
-using LANBENO.Common.NTFS;
+using Trinet.Core.IO.Ntfs;
 
 namespace LicenceService
 {
@@ -167,7 +167,7 @@ namespace LicenceService
                         FileInfo entryAssemblyFileInfo = new FileInfo(FileName);
                         if (FileSystem.AlternateDataStreamExists(entryAssemblyFileInfo, "LicenseStream"))
                         {
-                            LANBENO.Common.NTFS.AlternateDataStreamInfo licenseStream = FileSystem.GetAlternateDataStream(entryAssemblyFileInfo, "LicenseStream", FileMode.Open);
+                            Trinet.Core.IO.Ntfs.AlternateDataStreamInfo licenseStream = FileSystem.GetAlternateDataStream(entryAssemblyFileInfo, "LicenseStream", FileMode.Open);
                             sr = new StreamReader(licenseStream.OpenRead());
                             if (sr != null)
                             {

@@ -3,6 +3,7 @@ using System.Drawing;
 
 namespace ColorControls
 {
+	public delegate void ColorChangedEventHandler(object sender, ColorChangedEventArgs e);
 	/// <summary>
 	/// Event arguments class triggered on color change
 	/// </summary>

@@ -91,7 +91,7 @@ namespace LANBENO
 
         public abstract void UpdateHeader(string[] Header);
 
-        public abstract bool AddEntry(string scriptLine, ScriptLineState sls = ScriptLineState.None, Color? ForeColor = null, Color? BackColor = null);
+        public abstract bool AddEntry(string scriptLine, ScriptLineState sls = ScriptLineState.Undetermined, Color? ForeColor = null, Color? BackColor = null);
 
         public abstract List<ScriptListViewItem> GetItems();
 
@@ -120,5 +120,9 @@ namespace LANBENO
         public delegate void ScriptAborted(object sender, ScriptEventArgs e);
         public abstract event ScriptAborted OnScriptAborted;
 
+    }
+
+    public class ScriptEventArgs : System.EventArgs
+    {
     }
 }

@@ -1,53 +1,8 @@
 #pragma warning disable 1591
 
 namespace LANBENO.LicSvr {
+    using LANBENO.LocalLicenseService;
     
-    
-    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
-    public class CheckNewVersionResponseBody {
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
-        public bool CheckNewVersionResult;
-        
-        public CheckNewVersionResponseBody() {
-        }
-        
-        public CheckNewVersionResponseBody(bool CheckNewVersionResult) {
-            this.CheckNewVersionResult = CheckNewVersionResult;
-        }
-    }
-    
-    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
-    public class CheckNewVersionExRequestBody {
-        
-        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
-        public System.Guid ProductGuid;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
-        public string EncodedLicense;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
-        public string RefID;
-        
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
-        public string CurrentVersion;
-        
-        public CheckNewVersionExRequestBody() {
-        }
-        
-        public CheckNewVersionExRequestBody(System.Guid ProductGuid, string EncodedLicense, string RefID, string CurrentVersion) {
-            this.ProductGuid = ProductGuid;
-            this.EncodedLicense = EncodedLicense;
-            this.RefID = RefID;
-            this.CurrentVersion = CurrentVersion;
-        }
-    }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="LicSvr.LicensesSoap")]

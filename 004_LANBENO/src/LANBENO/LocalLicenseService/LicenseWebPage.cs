@@ -49,6 +49,40 @@ namespace LANBENO.LocalLicenseService {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [MessageContractAttribute(IsWrapped=false)]
+    [DebuggerStepThroughAttribute()]
+    public class CheckNewVersionResponse {
+        
+        [MessageBodyMember(Name="CheckNewVersionResponse", Namespace="http://tempuri.org/", Order=0)]
+        public LANBENO.LocalLicenseService.CheckNewVersionResponseBody Body;
+        
+        public CheckNewVersionResponse() {
+        }
+        
+        public CheckNewVersionResponse(LANBENO.LocalLicenseService.CheckNewVersionResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class CheckNewVersionResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public bool CheckNewVersionResult;
+        
+        public CheckNewVersionResponseBody() {
+        }
+        
+        public CheckNewVersionResponseBody(bool CheckNewVersionResult) {
+            this.CheckNewVersionResult = CheckNewVersionResult;
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [DebuggerStepThroughAttribute()]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [MessageContractAttribute(WrapperName="CheckNewVersionEx", WrapperNamespace="http://tempuri.org/", IsWrapped=false)]
@@ -127,23 +161,6 @@ namespace LANBENO.LocalLicenseService {
         public CheckNewVersionExResponseBody(bool CheckNewVersionExResult) {
             this.CheckNewVersionExResult = CheckNewVersionExResult;
         }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [ServiceContractAttribute()]
-    public interface LicensesSoap {
-        
-        [OperationContractAttribute(Action="http://tempuri.org/GetLicense", ReplyAction="*")]
-        GetLicenseResponse GetLicense(GetLicenseRequest request);
-        
-        [OperationContractAttribute(Action="http://tempuri.org/GetLicenseEx", ReplyAction="*")]
-        GetLicenseExResponse GetLicenseEx(GetLicenseExRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/CheckNewVersion", ReplyAction="*")]
-        CheckNewVersionResponse CheckNewVersion(CheckNewVersionRequest request);
-        
-        [OperationContractAttribute(Action="http://tempuri.org/CheckNewVersionEx", ReplyAction="*")]
-        CheckNewVersionExResponse CheckNewVersionEx(CheckNewVersionExRequest request);
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -143,4 +143,21 @@ namespace LANBENO.LocalLicenseService {
             this.Body = Body;
         }
     }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    public class GetLicenseExResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string GetLicenseExResult;
+        
+        public GetLicenseExResponseBody() {
+        }
+        
+        public GetLicenseExResponseBody(string GetLicenseExResult) {
+            this.GetLicenseExResult = GetLicenseExResult;
+        }
+    }
 }
