@@ -1,3 +1,4 @@
+using System.Data;
 using System.IO;
 using System.Linq;
 using LANBENO.Common.Properties;
@@ -23,6 +24,11 @@ namespace LANBENO.Common
         {
             string ConfigFile = Helper.GetWorkingDirectory() + @"\" + Settings.Default.Configfilename;
             if (File.Exists(ConfigFile)) ds.ReadXml(ConfigFile);
+            // ReadXml leaves an element missing from the file null; it reads as the column's default.
+            foreach (DataTable table in ds.Tables)
+                foreach (DataRow row in table.Rows)
+                    foreach (DataColumn column in table.Columns)
+                        if (row.IsNull(column)) row[column] = column.DefaultValue;
         }
 
         /// <summary>

@@ -35,7 +35,10 @@ namespace LANBENO
         /// </summary>
         private Action<string> send;
         private Action close;
-        private volatile bool connectionClosed;
+        /// <summary>
+        /// Tells whether the connection of the current script line has closed.
+        /// </summary>
+        private Func<bool> connectionClosed;
 
         internal LANBENOTerminalScreen Screen;
 
@@ -118,7 +121,6 @@ namespace LANBENO
 
             LogonResult logon = LogonResult.NotLoggedOn;
             string error = null, commandResult = string.Empty, regexResult = string.Empty;
-            connectionClosed = false;
             close = null;
             WriteAction(string.Format("Line {0}: {1} through {2}", item.LineNumber, fields[(int)LVISubItem.Command], string.Join(" > ", hops)));
             try
@@ -132,7 +134,12 @@ namespace LANBENO
                     string password = isDevice ? settings.DevicePassword : hopRelay.Password;
                     int after = Screen.LastLineIndex;
                     if (i == 0)
+                    {
+                        // Each connection starts on a line of its own.
+                        Screen.Append('\n');
+                        after = Screen.LastLineIndex - 1;
                         error = Connect(hops[0], IsSSH(isDevice ? fields[(int)LVISubItem.ConnectionProtocol] : hopRelay.Protocol), username, password);
+                    }
                     else
                         send(string.Format(ssh ? relay.SSHCommand : relay.TelnetCommand, hops[i]));
                     if (error == null && Logon(vendor, username, password, isDevice ? devicePrompts : new string[] { hopRelay.ServerPrompt }, after) == null)
@@ -237,6 +244,8 @@ namespace LANBENO
                 stream.Write(bytes, 0, bytes.Length);
             };
             close = () => tcp.Close();
+            bool closed = false;
+            connectionClosed = () => closed;
             Thread reader = new Thread(() =>
             {
                 try
@@ -262,7 +271,7 @@ namespace LANBENO
                     }
                 }
                 catch (Exception) { }
-                connectionClosed = true;
+                closed = true;
             });
             reader.IsBackground = true;
             reader.Start();
@@ -277,8 +286,7 @@ namespace LANBENO
             {
                 foreach (byte b in e.Data) Screen.Append((char)b);
             };
-            shell.ErrorOccurred += (sender, e) => connectionClosed = true;
-            client.ErrorOccurred += (sender, e) => connectionClosed = true;
+            connectionClosed = () => !client.IsConnected;
             send = text => shell.WriteLine(text);
             close = () =>
             {
@@ -336,7 +344,7 @@ namespace LANBENO
                     string found = Prompts.FirstOrDefault(prompt => prompt != string.Empty && line.EndsWith(prompt));
                     if (found != null) return found;
                 }
-                if (connectionClosed || DateTime.Now > deadline) return null;
+                if (connectionClosed() || DateTime.Now > deadline) return null;
                 Screen.WaitData(TimeSpan.FromMilliseconds(200));
             }
         }
