@@ -138,7 +138,7 @@ namespace LANBENO
                         // Each connection starts on a line of its own.
                         Screen.Append('\n');
                         after = Screen.LastLineIndex - 1;
-                        error = Connect(hops[0], IsSSH(isDevice ? fields[(int)LVISubItem.ConnectionProtocol] : hopRelay.Protocol), username, password);
+                        error = Connect(hops[0], isDevice ? ssh : IsSSH(hopRelay.Protocol), username, password);
                     }
                     else
                         send(string.Format(ssh ? relay.SSHCommand : relay.TelnetCommand, hops[i]));
