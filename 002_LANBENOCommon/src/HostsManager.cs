@@ -22,9 +22,9 @@ namespace LANBENO.Common
             {
                 LANBENODataSet.FavHostsRow result = null;
                 if (HostsCache == null) HostsCache = new Hashtable();
-                if (HostsCache.ContainsKey(DeviceName))
+                if (HostsCache.ContainsKey(ProfileName + ":" + DeviceName))
                 {
-                    result = HostsCache[DeviceName] as LANBENODataSet.FavHostsRow;
+                    result = HostsCache[ProfileName + ":" + DeviceName] as LANBENODataSet.FavHostsRow;
                 }
                 else
                 {
@@ -39,8 +39,8 @@ namespace LANBENO.Common
                         if (rows.Count() == 1)
                         {
                             result = rows.ElementAt(0);
-                            if (!HostsCache.ContainsKey(DeviceName))
-                                HostsCache.Add(DeviceName, result);
+                            if (!HostsCache.ContainsKey(ProfileName + ":" + DeviceName))
+                                HostsCache.Add(ProfileName + ":" + DeviceName, result);
                         }
                     }
                     catch (Exception E)

@@ -182,7 +182,7 @@ namespace LANBENO.Common
                 if (jdt != null)
                 {
                     // Append to current chain to track possible recursion
-                    currentChain += JumpServerIP;
+                    currentChain += ";" + JumpServerIP + ";";
 
                     // An empty address ends the recursion and comes back as "".
                     if (!String.IsNullOrEmpty(JumpServerIP))
@@ -198,12 +198,12 @@ namespace LANBENO.Common
                             // it, giving "first;...;host".
                             string previousJumpServerIP = jump.ReachableFrom;
 
-                            // currentChain is the plain concatenation of the addresses visited so
-                            // far. The check below is a substring search on it.
+                            // currentChain holds the addresses visited so far, each between ';'
+                            // characters, so the check below matches whole addresses only.
                             if (!String.IsNullOrEmpty(previousJumpServerIP))
                             {
                                 // check if the same jumpserver is not already in the chain, indicating a recursion at JumpSerer config level
-                                if (currentChain.IndexOf(previousJumpServerIP) < 0)
+                                if (currentChain.IndexOf(";" + previousJumpServerIP + ";") < 0)
                                         result = GetJumpServerChain(ProfileName, previousJumpServerIP, jdt, currentChain) + ";" + result;
                                 else
                                     result = "Recursion error; " + result;

@@ -125,6 +125,9 @@ namespace LANBENO.Common
                                 // Runs even when reading failed; FileMode.Open keeps the old
                                 // content and later entries overwrite it in place from sLen.
                                 mlogWriter = new StreamWriter(new System.IO.FileStream(mlogFileName, FileMode.Open));
+                                // Written text goes to the file at once, so the position checked
+                                // after each write includes it.
+                                mlogWriter.AutoFlush = true;
                                 mlogWriter.BaseStream.Seek(sLen, SeekOrigin.Begin);
                             }
                         } // sLen has to be set
@@ -133,8 +136,8 @@ namespace LANBENO.Common
                     {
                         // A null writer makes every later write a silent no-op.
                         mlogWriter = null;
-                        EventLog.WriteEntry("CiscoConfigurator", String.Format("Unable to initialize logging, because the following exception occured : {0}", e.Message), EventLogEntryType.Error, 1070);
                         MessageBox.Show(String.Format("Unable to initialize logging, because the following exception occured : {0}",e.Message), "Update logging system error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        EventLog.WriteEntry("CiscoConfigurator", String.Format("Unable to initialize logging, because the following exception occured : {0}", e.Message), EventLogEntryType.Error, 1070);
                     }
                 }
                 catch

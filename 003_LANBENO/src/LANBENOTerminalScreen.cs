@@ -141,12 +141,13 @@ namespace LANBENO
                         if (!((lastCharAdded == '\r' && ch == '\n') || (lastCharAdded == '\n' && ch == '\r')))
                         {
                             _TerminalScreen.Add("");
-                            // Entry 0 is blanked rather than removed, so Count and the indexes
-                            // from LastLineIndex keep growing and stay stable.
+                            // The entry that falls out of the last _InternalLength lines is
+                            // blanked rather than removed, so Count and the indexes from
+                            // LastLineIndex keep growing and stay stable.
                             if (_TerminalScreen.Count > _InternalLength)
-                                _TerminalScreen[0] = string.Empty;
+                                _TerminalScreen[_TerminalScreen.Count - 1 - _InternalLength] = string.Empty;
                             if (TerminalMonitor != null)
-                                TerminalMonitor.Invoke(new MethodInvoker(() =>
+                                TerminalMonitor.BeginInvoke(new MethodInvoker(() =>
                                 {
                                     try
                                     {
@@ -176,7 +177,7 @@ namespace LANBENO
                     else
                         _TerminalScreen[_TerminalScreen.Count - 1] = s;
                     if (_TerminalScreen.Count > _InternalLength)
-                        _TerminalScreen[0] = string.Empty;
+                        _TerminalScreen[_TerminalScreen.Count - 1 - _InternalLength] = string.Empty;
                     //BeginInvoke else the terminal can block because the monitor form has DoEvent()
                     if (TerminalMonitor != null)
                         TerminalMonitor.BeginInvoke(new MethodInvoker(() =>
@@ -251,7 +252,7 @@ namespace LANBENO
             }
         }
 
-        public bool FindString(string whatToFind, bool ignorCase = true, int searchUntil = 0)
+        public bool FindString(string whatToFind, bool ignorCase = true, int searchUntil = -1)
         {
             bool result = false;
             List<string> l = Lines;
@@ -312,6 +313,8 @@ namespace LANBENO
                             }
                             catch (ThreadAbortException)
                             {
+                                // Dispose aborts the thread; what is still queued is written first.
+                                while (_logQueue.Count > 0) lw.WriteChar((char)_logQueue.Dequeue());
                                 break;
                             }
                         }
@@ -325,7 +328,9 @@ namespace LANBENO
                 }
                 catch (Exception)
                 {
-                    
+                    // Logging has stopped: nothing more is queued for it.
+                    _LogFileName = null;
+                    _logQueue.Clear();
                 }
             }
         }
@@ -343,10 +348,12 @@ namespace LANBENO
             {
                 if (disposing)
                 {
-                    // Join waits up to 10 seconds for the finally block above to close the file.
+                    // Join waits up to 10 seconds for the thread above to write what is queued
+                    // and close the file.
                     thLogWriter.Abort();
                     // Give the thread the chance to exit cleanly
                     thLogWriter.Join(10000); 
+                    _dataArrived.Close();
                     IsDisposed = true;
                 }
             }

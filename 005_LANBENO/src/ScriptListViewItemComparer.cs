@@ -92,7 +92,7 @@ namespace LANBENO
 
                         // secondary comparisons                    
                         if (result == 0)
-                            result = s1.OrganicIndex.CompareTo(s2.OrganicIndex);
+                            result = s1.HostGroupMasterIndex.CompareTo(s2.HostGroupMasterIndex);
 
                         // Only the order between groups is reversed.
                         if (this.sortOrder == ScriptListViewSortOrder.Descending)

@@ -50,6 +50,7 @@ namespace LANBENO.Tests
             TestConfiguration.Use(
                 "<JumpServers><ProfileName>Default</ProfileName><IPAddress>10.0.0.1</IPAddress><Username>relayuser</Username></JumpServers>" +
                 "<JumpServers><ProfileName>Default</ProfileName><IPAddress>10.0.0.2</IPAddress><ReachableFrom>10.0.0.1</ReachableFrom></JumpServers>" +
+                "<JumpServers><ProfileName>Default</ProfileName><IPAddress>10.0.0.10</IPAddress><ReachableFrom>10.0.0.1</ReachableFrom></JumpServers>" +
                 "<JumpServers><ProfileName>Default</ProfileName><IPAddress>10.0.0.3</IPAddress><ReachableFrom>10.0.0.4</ReachableFrom></JumpServers>" +
                 "<JumpServers><ProfileName>Default</ProfileName><IPAddress>10.0.0.4</IPAddress><ReachableFrom>10.0.0.3</ReachableFrom></JumpServers>" +
                 "<ScriptSetting><ProfileName>Default</ProfileName><JumpServerUsername>scriptuser</JumpServerUsername><JS_TelnetCommand>telnet {0}</JS_TelnetCommand></ScriptSetting>");
@@ -59,6 +60,7 @@ namespace LANBENO.Tests
             Assert.Equal("telnet {0}", unknown.TelnetCommand);
 
             Assert.Equal(new[] { "10.0.0.1", "10.0.0.2" }, JumpServersManager.GetJumpServerChain("Default", "10.0.0.2").Split(';').Select(hop => hop.Trim()));
+            Assert.Equal(new[] { "10.0.0.1", "10.0.0.10" }, JumpServersManager.GetJumpServerChain("Default", "10.0.0.10").Split(';').Select(hop => hop.Trim()));
             Assert.StartsWith("Recursion error", JumpServersManager.GetJumpServerChain("Default", "10.0.0.3"));
         }
 
@@ -70,6 +72,7 @@ namespace LANBENO.Tests
                 "<FavHosts><ProfileName>Default</ProfileName><DeviceName>r2</DeviceName></FavHosts>" +
                 "<FavHosts><ProfileName>Other</ProfileName><DeviceName>r3</DeviceName></FavHosts>");
             Assert.Equal("r1", HostsManager.GetHost("r1", "Default").DeviceName);
+            Assert.Null(HostsManager.GetHost("r1", "Other"));
             Assert.Null(HostsManager.GetHost("r3", "Default"));
             Assert.Equal(new[] { "r1", "r2", "r3" }, HostsManager.GetHostsNames());
 

@@ -138,6 +138,25 @@ namespace LANBENO.Tests
                 Assert.False(screen.FindString("B", false, 0));
                 Assert.Equal("", screen.LastLineAfter(2));
                 Assert.Null(screen.LastLineAfter(3));
+
+                // Past the internal length of 100000 lines, the lines that fall out are blanked.
+                for (int i = 0; i < 100001; i++) { screen.Append('x'); screen.Append('\n'); }
+                Assert.Equal("", screen.Lines[1]);
+
+                // A line break from another thread leaves the lines readable while the monitor's
+                // thread is busy.
+                using (ListView monitor = new ListView())
+                {
+                    monitor.CreateControl();
+                    screen.SwitchOn(monitor);
+                    new Thread(() => { screen.Append('x'); screen.Append('\n'); }) { IsBackground = true }.Start();
+                    Thread.Sleep(500);
+                    Thread reader = new Thread(() => { var lines = screen.Lines; }) { IsBackground = true };
+                    reader.Start();
+                    Assert.True(reader.Join(5000));
+                    PumpUntil(() => monitor.Items.Count == 2);
+                    Assert.Equal("x", monitor.Items[0].SubItems[2].Text);
+                }
             }
         }
     }
